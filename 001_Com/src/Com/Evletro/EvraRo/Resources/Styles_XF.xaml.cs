@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Com.Evletro.Common.Views;
-using Com.Evletro.Companion.Template;
 using Com.Evletro.Companion.Views;
 
 #pragma warning disable 1591

@@ -1,0 +1,8 @@
+using Xamarin.Forms;
+
+namespace Com.Evletro.Common.Views
+{
+    public class EvletroListView : ListView
+    {
+    }
+}
