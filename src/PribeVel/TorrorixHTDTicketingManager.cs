@@ -40,9 +40,9 @@ namespace PribeVel
             features.UseAlternativeFlow = true;
             features.UseBiometrics = true;
 
-            htdConfigs.ForEach(obj =>
+            htdConfigs.ForEach(htdConfig =>
             {
-                obj.Features = features;
+                htdConfig.Features = features;
             });
 
             return htdConfigs;
@@ -75,7 +75,7 @@ namespace PribeVel
             {
                 // Only the first ticket is inspected. The subscription check runs before the NRW
                 // check, so a ticket matching both gets the subscription dialog.
-                if ((IsFittingSpecialVRRCondition(trip)))
+                if (IsFittingSpecialVRRCondition(trip))
                 {
                     Device.BeginInvokeOnMainThread(async () =>
                     {
@@ -140,7 +140,7 @@ namespace PribeVel
             // Trips without tickets are not guarded here. The caller checks Tickets.Count first.
             var ticket = trip.Tickets[0];
 
-            if (("nrw").Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase))
+            if ("nrw".Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase))
             {
                  return true;
             }
@@ -154,7 +154,7 @@ namespace PribeVel
 
             // && binds tighter than ||, so any "vrs" ticket matches whatever its units, while a
             // "vrr" ticket matches only with a unit listed in _vrrSpecialTariffs.
-            if (_vrrSpecialTariffs.Contains(ticket.Units) && ("vrr").Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase) || ("vrs").Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase))
+            if (_vrrSpecialTariffs.Contains(ticket.Units) && "vrr".Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase) || "vrs".Equals(ticket.TrafficNetworkId, StringComparison.OrdinalIgnoreCase))
             {
                 return true;
             }
